@@ -1,0 +1,42 @@
+using UnityEngine;
+using System.Collections;
+
+public class HitPoliceByPlayer : MonoBehaviour {
+    private bool NextKick;
+    bool health;
+
+   IEnumerator waitForNextKickPower()
+    {
+        yield return new WaitForSeconds(2);
+        
+        GetComponent<Rigidbody>().isKinematic = false;
+        health = false;
+    }
+    void OnCollisionEnter(Collision hit)
+    {
+        // health works as a hit lock, so further kicks are ignored for 2 seconds. Level 0 kicks
+        // take 35 and later levels take 25.
+        if(hit.transform.tag == "PlayerKick" && !health) {
+            if(GlobalGameHandler.LevelNo == 0)
+            {
+                transform.GetComponent<EnemyHealthController>().healthValue -= 35;
+            }
+            else
+            {
+                transform.GetComponent<EnemyHealthController>().healthValue -= 25;
+            }
+            
+            GetComponent<Animator>().Play("big_hit_to_head");
+            health = true;
+            GetComponent<Rigidbody>().isKinematic = true;
+            StartCoroutine(waitForNextKickPower());
+        }
+        // A stab sets the lock without starting the timer, so later kicks stay ignored.
+        if(hit.transform.tag == "stab")
+        {
+            transform.GetComponent<EnemyHealthController>().healthValue -= 100;
+            health = true;
+            GetComponent<Rigidbody>().isKinematic = true;
+        }
+    }
+}

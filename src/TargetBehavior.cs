@@ -1,0 +1,5 @@
+public enum TargetBehavior {
+Static,
+Moving,
+Flying
+}
