@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// A guard's marker on the map.
+/// </summary>
+public class MapMarker : MonoBehaviour {
+}
