@@ -154,8 +154,11 @@ public class FightTests : Scene
 		police.gameObject.SendMessage("OnCollisionEnter", Hit("PlayerKick"));
 		Assert.Equal(65, health.healthValue);
 		Assert.Equal("big_hit_to_head", police.GetComponent<Animator>().state);
+		Engine.Step(1);
+		police.gameObject.SendMessage("OnCollisionEnter", Hit("PlayerKick"));
+		Assert.Equal(65, health.healthValue);
 		Assert.True(police.GetComponent<Rigidbody>().isKinematic);
-		Engine.Step(2);
+		Engine.Step(1);
 		Assert.False(police.GetComponent<Rigidbody>().isKinematic);
 		GlobalGameHandler.LevelNo = 1;
 		police.gameObject.SendMessage("OnCollisionEnter", Hit("PlayerKick"));

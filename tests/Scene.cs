@@ -77,7 +77,8 @@ public abstract class Scene : IDisposable
 	}
 
 	protected static void Near (Quaternion expected, Quaternion actual) {
-		Near(expected * Vector3.forward, actual * Vector3.forward);
-		Near(expected * new Vector3(0, 1, 0), actual * new Vector3(0, 1, 0));
+		float[] e = { expected.x, expected.y, expected.z, expected.w }, a = { actual.x, actual.y, actual.z, actual.w };
+		for (int i = 0; i < 4; i++)
+			Assert.True(Math.Abs(e[i] - a[i]) < 1e-4f, string.Join(", ", e) + " != " + string.Join(", ", a));
 	}
 }
