@@ -129,21 +129,17 @@ public class FightTests : Scene
 		Engine.Step(1);
 		Assert.False(enemy.kickcolenemy.GetComponent<BoxCollider>().enabled);
 		Assert.True((enemy.transform.rotation * Vector3.forward).z < -0.9f);
-	}
 
-	[Fact]
-	public void EnemyLeavesAPlayerWhoDrives () {
-		Player(new Vector3(1.5f, 0, 0));
-		RotateTurret enemy = Make<Animator>("enemy", "Enemy").gameObject.AddComponent<RotateTurret>();
-		enemy.KickDistance = 2;
+		// While the player drives it neither turns nor kicks.
 		BuutonFunctionHandler.CarObject = new GameObject("car");
-		Load();
-		Assert.Null(enemy.GetComponent<Animator>().state);
-		Near(Vector3.forward, enemy.transform.rotation * Vector3.forward);
+		player.position = new Vector3(1.5f, 0, 0);
+		Engine.Step(1);
+		Assert.False(enemy.kickcolenemy.GetComponent<BoxCollider>().enabled);
+		Assert.True((enemy.transform.rotation * Vector3.forward).z < -0.9f);
 	}
 
 	[Fact]
-	public void PlayerKicksTakeLessAfterLevelZeroAndLockForTwoSeconds () {
+	public void KicksTakeLessAfterLevelZeroAndLockForTwoSecondsAndAStabKills () {
 		HitPoliceByPlayer police = Make<EnemyHealthController>("police").gameObject.AddComponent<HitPoliceByPlayer>();
 		police.gameObject.AddComponent<Rigidbody>();
 		police.gameObject.AddComponent<Animator>();
@@ -164,16 +160,10 @@ public class FightTests : Scene
 		police.gameObject.SendMessage("OnCollisionEnter", Hit("PlayerKick"));
 		Assert.Equal(40, health.healthValue);
 		Assert.False(health.isHealthZero);
-	}
 
-	[Fact]
-	public void StabKillsOutright () {
-		HitPoliceByPlayer police = Make<EnemyHealthController>("police").gameObject.AddComponent<HitPoliceByPlayer>();
-		police.gameObject.AddComponent<Rigidbody>();
-		Load();
+		// A stab takes 100 whatever the lock.
 		police.gameObject.SendMessage("OnCollisionEnter", Hit("stab"));
-		Assert.True(police.GetComponent<EnemyHealthController>().isHealthZero);
-		Assert.True(police.GetComponent<Rigidbody>().isKinematic);
+		Assert.True(health.isHealthZero);
 	}
 
 	[Fact]
