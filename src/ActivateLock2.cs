@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 
-public class Activatelock2 : MonoBehaviour {
+public class ActivateLock2 : MonoBehaviour {
 	
 	public GameObject door;
 	

@@ -41,17 +41,17 @@ public class BreakDoor : MonoBehaviour {
 
             try
             {
-                // Only doors not tagged "Main Door" count. breakCount rises before the civilian is
-                // touched, so a door with no civilian still counts toward two.
+                // Only doors not tagged "Main Door" count. breakCount rises and is checked before the
+                // civilian is touched, so a door with no civilian still counts toward two.
                 if(gameObject.tag != "Main Door" )
                 {
                     Debug.Log("GlobalGameHandler.breakCount " + GlobalGameHandler.breakCount);
                     GlobalGameHandler.breakCount++;
-                    civillian.GetComponent<CivilianRunToDestination>().enabled = true;
-                    civillian.GetComponent<Animator>().Play("Run");
                      if(GlobalGameHandler.breakCount == 2){
                         StartCoroutine(waitforSeconds());
                     }
+                    civillian.GetComponent<CivilianRunToDestination>().enabled = true;
+                    civillian.GetComponent<Animator>().Play("Run");
                 }
             }
             catch

@@ -22,6 +22,8 @@ public class SnatchAndRun2 : MonoBehaviour
 
     void Start()
     {
+        // Statics outlive a scene, so each start clears the flag that a snatch of the last run left.
+        Snatched = false;
         target = GameObject.Find("female").transform.GetChild(0);
 
         agent = GetComponent<NavMeshAgent>();

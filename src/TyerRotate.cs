@@ -18,10 +18,10 @@ public class TyerRotate : MonoBehaviour
     {
         
 
-        // Only the quaternion y component of the source is used, as an Euler x angle.
-        t[0].rotation = Quaternion.Euler(t[1].rotation.y, 0, 0);
-        t[2].rotation = Quaternion.Euler(t[3].rotation.y, 0, 0);
-        t[4].rotation = Quaternion.Euler(t[5].rotation.y, 0, 0);
-        t[6].rotation = Quaternion.Euler(t[7].rotation.y, 0, 0);
+        // Only the y angle of the source is used, as an Euler x angle.
+        t[0].rotation = Quaternion.Euler(t[1].rotation.eulerAngles.y, 0, 0);
+        t[2].rotation = Quaternion.Euler(t[3].rotation.eulerAngles.y, 0, 0);
+        t[4].rotation = Quaternion.Euler(t[5].rotation.eulerAngles.y, 0, 0);
+        t[6].rotation = Quaternion.Euler(t[7].rotation.eulerAngles.y, 0, 0);
     }
 }

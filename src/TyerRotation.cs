@@ -27,9 +27,7 @@ public class TyerRotation : MonoBehaviour {
             foreach (var tyer in tyers)
 
             {
-                // The x spin is not scaled by Time.deltaTime, so its rate depends on frame rate
-                // unlike the y and z branches.
-                tyer.Rotate(speed, 0, 0);
+                tyer.Rotate(speed * Time.deltaTime, 0, 0);
             }
         }
         else if (yRotation)

@@ -158,6 +158,13 @@ namespace UnityEngine
 		/// <summary>Degrees; z turns first, then x, then y, as in Unity.</summary>
 		public static Quaternion Euler (float x, float y, float z) { return new Quaternion(N.Quaternion.CreateFromYawPitchRoll(y * Deg, x * Deg, z * Deg)); }
 
+		/// <summary>Degrees in [0, 360), read back in the order Euler takes them.</summary>
+		public Vector3 eulerAngles { get {
+			Vector3 f = this * new Vector3(0, 0, 1), r = this * new Vector3(1, 0, 0), u = this * new Vector3(0, 1, 0);
+			return new Vector3(Angle(MathF.Asin(-f.y)), Angle(MathF.Atan2(f.x, f.z)), Angle(MathF.Atan2(r.y, u.y)));
+		} }
+		static float Angle (float radians) { return (radians / Deg + 360) % 360; }
+
 		public static Quaternion LookRotation (Vector3 forward) { return LookRotation(forward, new Vector3(0, 1, 0)); }
 		public static Quaternion LookRotation (Vector3 forward, Vector3 upwards) {
 			if (((N.Vector3)forward).LengthSquared() == 0) return identity;

@@ -112,8 +112,7 @@ public class WheelTests : Scene
 		x.xRotation = x.yRotation = true;
 		z.zRotation = true;
 		Engine.Step(0.5f);
-		// The x spin is per frame; the others per second.
-		Near(Quaternion.Euler(10, 0, 0), x.tyers[0].rotation);
+		Near(Quaternion.Euler(5, 0, 0), x.tyers[0].rotation);
 		Near(Quaternion.Euler(0, 0, 5), z.tyers[0].rotation);
 	}
 
@@ -127,6 +126,6 @@ public class WheelTests : Scene
 		}
 		Engine.Step(0.5f);
 		for (int i = 0; i < 8; i += 2)
-			Near(Quaternion.Euler(wheels.t[i + 1].rotation.y, 0, 0), wheels.t[i].rotation);
+			Near(Quaternion.Euler(30 * (i + 1), 0, 0), wheels.t[i].rotation);
 	}
 }

@@ -46,7 +46,7 @@ public class CellTests : Scene
 		GlobalGameHandler.LevelNo = 3;
 		GameObject parkspot = new GameObject("parkspot");
 		ActivateLock first = Lock<ActivateLock>(parkspot);
-		Activatelock2 second = Lock<Activatelock2>(parkspot);
+		ActivateLock2 second = Lock<ActivateLock2>(parkspot);
 		Prisoner("prisoner");
 		RescuePrisoner other = Prisoner("prisoner1");
 		Load();
@@ -63,7 +63,7 @@ public class CellTests : Scene
 	[Fact]
 	public void SecondLockAloneLeavesTheParkingSpotHiddenOnAnyLevel () {
 		GameObject parkspot = new GameObject("parkspot");
-		Activatelock2 cell = Lock<Activatelock2>(parkspot);
+		ActivateLock2 cell = Lock<ActivateLock2>(parkspot);
 		Prisoner("prisoner");
 		Prisoner("prisoner1");
 		Load();

@@ -41,7 +41,8 @@ public class FightTests : Scene
 	public void KickedDoorsFreeTheirCiviliansAndTheSecondWinsTheLevel () {
 		GameObject civilian = Civilian();
 		BreakDoor first = Door("Untagged", civilian);
-		BreakDoor second = Door("Untagged", Civilian());
+		// The second door holds no civilian; it still counts.
+		BreakDoor second = Door("Untagged", null);
 		Load();
 
 		first.gameObject.SendMessage("OnCollisionEnter", Hit("PlayerKick"));

@@ -16,7 +16,7 @@ public abstract class Scene : IDisposable
 		// Statics outlive a level; these are the ones a level without their owner would find stale.
 		GlobalGameHandler.LevelNo = 0;
 		BuutonFunctionHandler.CarObject = null;
-		SnatchAndRun.Snatched = SnatchAndRun2.Snatched = false;
+		SnatchAndRun.Snatched = false;
 		SpotLightDetection.detected = StealthKill.stabbing = false;
 		new GameObject("GameHandler").AddComponent<GlobalGameHandler>();
 	}

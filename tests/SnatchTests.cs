@@ -68,6 +68,8 @@ public class SnatchTests : Scene
 		main.enemyShoulder = new GameObject("shoulder");
 		second.Maingangster = main.gameObject;
 		main.GetComponent<NavMeshAgent>().speed = second.GetComponent<NavMeshAgent>().speed = 0;
+		// As a snatch in the last run left it.
+		SnatchAndRun2.Snatched = true;
 		Load();
 		Engine.Step(0.5f);
 		Assert.True(SnatchAndRun2.Snatched);
