@@ -24,10 +24,10 @@ public class StealthKill : MonoBehaviour {
 		GameObject.Find ("RCCMainCamera").GetComponent<VehicleCameraController>().smoothFollowSettings.followVelocity = true;
 		GameObject.Find ("Main Player").GetComponent<Animator>().Play("stab");
 		// The coroutine undoes every change made here after the two-second window.
-		StartCoroutine (OneSec ());
+		StartCoroutine (stabWait ());
 
 		}
-	IEnumerator OneSec()
+	IEnumerator stabWait()
 	{
 		yield return new WaitForSeconds (2.0f);
 		StabCol.GetComponent<BoxCollider> ().enabled = false;
