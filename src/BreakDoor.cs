@@ -13,7 +13,7 @@ public class BreakDoor : MonoBehaviour {
     /// Level success is flagged 8 seconds after the second counted door breaks. breakCount is reset
     /// so the next run starts from zero.
     /// </summary>
-    IEnumerator waitforSeconds()
+    IEnumerator levelSuccessWait()
     {
         yield return new WaitForSeconds(8);
         GlobalGameHandler.LevelSuccessFlag = true;
@@ -48,7 +48,7 @@ public class BreakDoor : MonoBehaviour {
                     Debug.Log("GlobalGameHandler.breakCount " + GlobalGameHandler.breakCount);
                     GlobalGameHandler.breakCount++;
                      if(GlobalGameHandler.breakCount == 2){
-                        StartCoroutine(waitforSeconds());
+                        StartCoroutine(levelSuccessWait());
                     }
                     civillian.GetComponent<CivilianRunToDestination>().enabled = true;
                     civillian.GetComponent<Animator>().Play("Run");
