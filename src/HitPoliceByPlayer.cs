@@ -3,20 +3,20 @@ using System.Collections;
 
 public class HitPoliceByPlayer : MonoBehaviour {
     private bool NextKick;
-    bool health;
+    bool hitLock;
 
    IEnumerator waitForNextKickPower()
     {
         yield return new WaitForSeconds(2);
         
         GetComponent<Rigidbody>().isKinematic = false;
-        health = false;
+        hitLock = false;
     }
     void OnCollisionEnter(Collision hit)
     {
-        // health works as a hit lock, so further kicks are ignored for 2 seconds. Level 0 kicks
+        // While hitLock is set, further kicks are ignored, for 2 seconds. Level 0 kicks
         // take 35 and later levels take 25.
-        if(hit.transform.tag == "PlayerKick" && !health) {
+        if(hit.transform.tag == "PlayerKick" && !hitLock) {
             if(GlobalGameHandler.LevelNo == 0)
             {
                 transform.GetComponent<EnemyHealthController>().healthValue -= 35;
@@ -27,7 +27,7 @@ public class HitPoliceByPlayer : MonoBehaviour {
             }
             
             GetComponent<Animator>().Play("big_hit_to_head");
-            health = true;
+            hitLock = true;
             GetComponent<Rigidbody>().isKinematic = true;
             StartCoroutine(waitForNextKickPower());
         }
@@ -35,7 +35,7 @@ public class HitPoliceByPlayer : MonoBehaviour {
         if(hit.transform.tag == "stab")
         {
             transform.GetComponent<EnemyHealthController>().healthValue -= 100;
-            health = true;
+            hitLock = true;
             GetComponent<Rigidbody>().isKinematic = true;
         }
     }

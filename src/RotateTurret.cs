@@ -21,7 +21,7 @@ public class RotateTurret : MonoBehaviour
     private bool HitPlayer;
     private bool NextKick;
     public GameObject Sparks;
-    private bool health;
+    private bool hitLock;
 
     void Start()
     {
@@ -122,7 +122,7 @@ public class RotateTurret : MonoBehaviour
     IEnumerator waitForNextKickPower()
     {
         yield return new WaitForSeconds(1);
-        health = false;
+        hitLock = false;
     }
 
 }
