@@ -35,7 +35,7 @@ public class playerDetection : MonoBehaviour {
         }
         else if(col.tag == "Enemy")
         {
-            col.GetComponent<Collider>().gameObject.GetComponent<EnemyHealthController>().healthValue-=50;
+            col.GetComponent<EnemyHealthController>().healthValue-=50;
             col.GetComponent<Animator>().Play("big_hit_to_head");
             gameObject.GetComponentInParent<Rigidbody>().isKinematic = true;
         }
