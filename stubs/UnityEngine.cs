@@ -160,7 +160,7 @@ namespace UnityEngine
 
 		/// <summary>Degrees in [0, 360), read back in the order Euler takes them.</summary>
 		public Vector3 eulerAngles { get {
-			Vector3 f = this * new Vector3(0, 0, 1), r = this * new Vector3(1, 0, 0), u = this * new Vector3(0, 1, 0);
+			Vector3 f = this * Vector3.forward, r = this * new Vector3(1, 0, 0), u = this * new Vector3(0, 1, 0);
 			return new Vector3(Angle(MathF.Asin(-f.y)), Angle(MathF.Atan2(f.x, f.z)), Angle(MathF.Atan2(r.y, u.y)));
 		} }
 		static float Angle (float radians) { return (radians / Deg + 360) % 360; }
